@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Web;
 using System.Web.Http;
 
@@ -19,7 +20,7 @@ namespace UploadAPI.Controllers
                 if (httpPostedFile != null)
                 {
                     // Get the complete file path       
-                    var UploadDirectory = HttpContext.Current.Server.MapPath("UploadedFiles");
+                    var UploadDirectory = HttpContext.Current.Server.MapPath("~/App_Data/UploadedFiles");
 
                     //If Directory (Folder) does not exists. Create it.
                     if (!Directory.Exists(UploadDirectory))
@@ -28,6 +29,12 @@ namespace UploadAPI.Controllers
                     }
 
                     var filePath = Path.Combine(UploadDirectory, Path.GetFileName(httpPostedFile.FileName));
+
+                    // Never overwrite an upload
+                    if (File.Exists(filePath))
+                    {
+                        throw new HttpResponseException(HttpStatusCode.Conflict);
+                    }
 
                     // Save the uploaded document to the destination path.
                     httpPostedFile.SaveAs(filePath);
@@ -40,8 +47,8 @@ namespace UploadAPI.Controllers
         public void Remove(string[] fileNames)
         {
             // Get the physical path of the file 
-            string fileName = Path.GetFileName(HttpContext.Current.Request.Form.GetValues("fileNames")[0]);
-            var UploadDirectory = HttpContext.Current.Server.MapPath("UploadedFiles");
+            string fileName = Path.GetFileName(HttpContext.Current.Request.Form.GetValues("fileNames")?[0]);
+            var UploadDirectory = HttpContext.Current.Server.MapPath("~/App_Data/UploadedFiles");
             string filePath = UploadDirectory + "\\" + fileName;
 
             // Delete file from source
